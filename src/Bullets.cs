@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class Bullets : MonoBehaviour
+{
+    private MainPlayer playerisenemy;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        playerisenemy = FindObjectOfType<MainPlayer>();
+    }
+
+    /// <summary>
+    /// Every listed tag destroys the bullet; only the Player tag also costs life.
+    /// </summary>
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.tag == "Player")
+        {
+            // Each hit takes 10 from currentlife; playerisenemy must be found in Start, or this
+            // throws.
+            playerisenemy.currentlife = playerisenemy.currentlife - 10;
+            Destroy(this.gameObject);
+        }
+        if (other.tag == "ground1")
+        {
+            Destroy(this.gameObject);
+        }
+        if (other.tag == "ground2")
+        {
+            Destroy(this.gameObject);
+        }
+        if (other.tag == "ground3")
+        {
+            Destroy(this.gameObject);
+        }
+        if (other.tag == "Roof")
+        {
+            Destroy(this.gameObject);
+        }
+    }
+}

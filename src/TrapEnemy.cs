@@ -1,0 +1,96 @@
+using UnityEngine;
+
+public class TrapEnemy : MonoBehaviour
+{
+
+    public Transform Target;
+
+    public float MaximumLookDistance = 30.0f;
+    public float MaximumAttackDistance = 20.0f;
+
+    private MainPlayer playerisenemy;
+
+    public float FollowSpeed = 4.0f;
+    public float Damping = 6.0f;
+
+    public Transform Projectile;
+    public float bulletImpulse;
+    public float timer;
+    public bool shootagain;
+
+    public Rigidbody2D projectile;
+
+    public bool floor1;
+    public bool floor2;
+    public bool floor3;
+
+
+    void Start()
+    {
+        playerisenemy = FindObjectOfType<MainPlayer>();
+        bulletImpulse = 500;
+    }
+
+    void Update()
+    {
+        float distanceBetweenTarget = Vector2.Distance(Target.position, transform.position);
+        // The turret reacts only when the player is within range and on the same floor as this
+        // turret.
+        if (distanceBetweenTarget <= MaximumLookDistance)
+        {
+            if ((floor1 == true && playerisenemy.OnGround1 == true)  || (floor2 == true && playerisenemy.OnGround2 == true) || (floor3 == true && playerisenemy.OnGround3 == true))
+            {
+                LookAtTarget();
+            }
+
+        }
+
+        if (distanceBetweenTarget <= MaximumAttackDistance)
+        {
+            if ((floor1 == true && playerisenemy.OnGround1 == true) || (floor2 == true && playerisenemy.OnGround2 == true) || (floor3 == true && playerisenemy.OnGround3 == true))
+            {
+                Attack();
+            }
+            
+        }
+     
+      
+           
+    }
+
+    void LookAtTarget()
+    {
+        float angle;
+        var charPosition = Target.transform.position;
+        // The aim angle is in radians from Atan2 and is converted to degrees for the Z rotation (1
+        // rad is about 57.3 degrees).
+        angle = Mathf.Atan2((charPosition.y - transform.position.y), Target.transform.position.x- transform.position.x);
+        {
+            transform.rotation = Quaternion.Euler(0, 0, 57.295776f * angle);
+        }
+
+    }
+
+    void Attack()
+    {
+        // It fires one projectile and then waits more than 2 seconds; the timer is nonzero after
+        // the first increment, so the shot is cleared right away.
+        if(shootagain == true)
+        {
+            Rigidbody2D spawn = Instantiate(projectile, Projectile.transform.position, transform.rotation);
+            spawn.AddForce(transform.right * bulletImpulse);
+            // Projectiles are destroyed after 2 seconds.
+            Destroy(spawn.gameObject, 2);
+        }
+        timer += Time.deltaTime;
+        if(timer != 0)
+        {
+            shootagain = false;
+        }
+        if (timer > 2)
+        {
+            shootagain = true;
+            timer = 0;
+        }     
+    }
+}
