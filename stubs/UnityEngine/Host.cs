@@ -52,10 +52,11 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             clock += Time.deltaTime;
             foreach (var b in Behaviours().Where(b => !b.started).ToList())
-            {
-                b.started = true;
-                Call(b, "Start");
-            }
+                if (b.gameObject.Live)
+                {
+                    b.started = true;
+                    Call(b, "Start");
+                }
             if (Time.deltaTime > 0)
             {
                 Each("FixedUpdate");
