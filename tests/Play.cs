@@ -4,7 +4,7 @@ using Xunit;
 // The tests share one engine, so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Loads a scene as example/ builds it, with nothing left from the test before.
+// Loads scenes as example/ builds them, with nothing left from the test before.
 static class Play
 {
     public static void Fresh(string scene = "0")
@@ -15,7 +15,27 @@ static class Play
     }
 
     public static T Find<T>() where T : Object => Object.FindObjectOfType<T>();
+    public static int Count<T>() where T : Object => Object.FindObjectsOfType<T>().Length;
+    public static Transform Tagged(string tag) => GameObject.FindGameObjectsWithTag(tag)[0].transform;
 
     // Puts one object where another is, so that they touch.
     public static void Onto(Component mover, Component target) => mover.transform.position = target.transform.position;
+
+    // Level 1 with that score, its time cut short to run out, then 1 pressed.
+    public static void ReachLevelSelect(int score = 0)
+    {
+        Fresh();
+        Program.Play("-");
+        Find<ScoreUI>().score = score;
+        Find<Timer>().time = 0.1f;
+        Program.Play("- 0.2");
+        Program.Play("Alpha1");
+    }
+
+    public static void ReachLevel2()
+    {
+        ReachLevelSelect();
+        Program.Play("D");
+        Program.Play("KeypadEnter");
+    }
 }

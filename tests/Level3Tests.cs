@@ -1,0 +1,79 @@
+using UnityEngine;
+using Xunit;
+using static Play;
+
+public class Level3Tests
+{
+    [Fact]
+    public void SpacePlayer()
+    {
+        Fresh("Level3");
+        var player = Find<MainPlayer3>();
+        var body = player.transform;
+        Program.Play("D+W 0.5");
+        var (x, y) = (body.position.x, body.position.y);
+        Assert.True(x > 0 && y > 0);
+        Program.Play("A+S 0.2");
+        Assert.True(body.position.x < x && body.position.y < y);
+        Program.Play("D");
+        Assert.Equal(1, body.right.y, 3);
+
+        Onto(player, Tagged("Key"));
+        Program.Play("RightShift");
+        Program.Play("-");
+        Assert.True(player.Gotkey);
+        Assert.True(player.youcanenter.activeSelf);
+        Onto(player, Tagged("Pic"));
+        Program.Play("RightShift");
+        Assert.True(player.textbox.activeSelf);
+        Onto(player, Tagged("EndTextTrigger"));
+        Program.Play("-");
+        Assert.True(player.Endtext.activeSelf);
+        Program.Play("UpArrow");
+        Assert.True(player.endgame.activeSelf && player.endingscripttext.activeSelf);
+        Assert.False(player.Endtext.activeSelf);
+        Program.Play("Q");
+        Assert.True(Host.Quit);
+    }
+
+    [Fact]
+    public void PortalWantsTheKeyThatTimeRunningOutGrants()
+    {
+        Fresh("Level3");
+        var player = Find<MainPlayer3>();
+        var portal = Tagged("EndTextTrigger");
+        Onto(player, portal);
+        Program.Play("-");
+        Assert.False(player.Endtext.activeSelf);
+        player.transform.position = new Vector3(0, 0, 0);
+        Program.Play("- 181");
+        Assert.True(player.Gotkey);
+        Onto(player, portal);
+        Program.Play("-");
+        Assert.True(player.Endtext.activeSelf);
+    }
+
+    [Fact]
+    public void TextImporter()
+    {
+        Fresh("Level3");
+        Onto(Find<MainPlayer3>(), Tagged("Pic"));
+        Program.Play("RightShift");
+        Program.Play("-");
+        var lines = Find<TextImporter>().TextLines;
+        Assert.Equal(2, lines.Length);
+        Assert.DoesNotContain("\n", lines[0]);
+    }
+
+    [Fact]
+    public void TextImporterWithNoTextLeavesItsLinesEmpty()
+    {
+        Fresh("Level3");
+        var importer = Find<TextImporter>();
+        importer.Text = null;
+        Onto(Find<MainPlayer3>(), Tagged("Pic"));
+        Program.Play("RightShift");
+        Program.Play("-");
+        Assert.Null(importer.TextLines);
+    }
+}
