@@ -10,11 +10,7 @@ public class Level2Tests
         Fresh("Level2");
         var player = Find<MainPlayer2>();
         var body = player.transform;
-        Program.Play("D+W 1");
-        var (x, y) = (body.position.x, body.position.y);
-        Assert.True(x > 0 && y > 0);
-        Program.Play("A+S 0.4");
-        Assert.True(body.position.x < x && body.position.y < y);
+        WalksFourWays(body);
         var sword = Tagged("stick");
         foreach (var (key, dx, dy) in new[] { ("LeftArrow", -1, 0), ("RightArrow", 1, 0), ("UpArrow", 0, 1), ("DownArrow", 0, -1) })
         {

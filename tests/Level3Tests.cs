@@ -10,11 +10,7 @@ public class Level3Tests
         Fresh("Level3");
         var player = Find<MainPlayer3>();
         var body = player.transform;
-        Program.Play("D+W 0.5");
-        var (x, y) = (body.position.x, body.position.y);
-        Assert.True(x > 0 && y > 0);
-        Program.Play("A+S 0.2");
-        Assert.True(body.position.x < x && body.position.y < y);
+        WalksFourWays(body);
         Program.Play("D");
         Assert.Equal(1, body.right.y, 3);
 

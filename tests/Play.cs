@@ -32,6 +32,16 @@ static class Play
         Program.Play("Alpha1");
     }
 
+    // A player seen from above, from the origin: D+W take it up and right, A+S back.
+    public static void WalksFourWays(Transform body)
+    {
+        Program.Play("D+W 0.5");
+        var (x, y) = (body.position.x, body.position.y);
+        Assert.True(x > 0 && y > 0);
+        Program.Play("A+S 0.2");
+        Assert.True(body.position.x < x && body.position.y < y);
+    }
+
     public static void ReachLevel2()
     {
         ReachLevelSelect();
