@@ -50,7 +50,7 @@ public static class Scenes
         }
         player.LevelTrans = transition;
         player.HealthBar = Sprite("HealthBar", 0, 0);
-        player.Endtext = Label("EndText", "Press 1 for the level select").gameObject;
+        player.Endtext = Hidden("EndText", "Press 1 for the level select");
         player.PowerupCharge = Label("PowerupCharge", "");
         player.PowerUpIsReady = Label("PowerupReady", "");
         player.Restart = Label("Restart", "");
@@ -116,7 +116,7 @@ public static class Scenes
         var player = body.AddComponent<MainPlayer2>();
         player.attacking = body.AddComponent<Animator>();
         player.HealthBar = Sprite("HealthBar", 0, 0);
-        player.Endtext = Label("EndText", "Press 2 for the level select").gameObject;
+        player.Endtext = Hidden("EndText", "Press 2 for the level select");
         // The sword points the way the player faces: down before any turn.
         var sword = Place("Sword", 0, -1, body.transform);
         sword.tag = "stick";
@@ -143,13 +143,12 @@ public static class Scenes
         var body = Sprite("MainPlayer3", 0, 0, "Player", 1, 1);
         body.AddComponent<Rigidbody2D>();
         var player = body.AddComponent<MainPlayer3>();
-        player.Endtext = Label("EndText", "Press Up to enter the portal").gameObject;
-        player.youcanenter = Label("YouCanEnter", "You can enter").gameObject;
-        player.endgame = Label("EndGame", "The End").gameObject;
-        player.endingscripttext = Label("EndingScript", "Press Q to quit").gameObject;
-        var textbox = Label("TextBox", Picture);
-        textbox.gameObject.AddComponent<TextImporter>().Text = new TextAsset(Picture);
-        player.textbox = textbox.gameObject;
+        player.Endtext = Hidden("EndText", "Press Up to enter the portal");
+        player.youcanenter = Hidden("YouCanEnter", "You can enter");
+        player.endgame = Hidden("EndGame", "The End");
+        player.endingscripttext = Hidden("EndingScript", "Press Q to quit");
+        player.textbox = Hidden("TextBox", Picture);
+        player.textbox.AddComponent<TextImporter>().Text = new TextAsset(Picture);
         Clock();
         Sprite("Key", 10, 0, "Key", 1, 1);
         Sprite("Pic", -10, 0, "Pic", 1, 1);
@@ -192,11 +191,19 @@ public static class Scenes
         return label;
     }
 
+    // A text that the scripts show when its time comes.
+    static GameObject Hidden(string name, string text)
+    {
+        var g = Label(name, text).gameObject;
+        g.SetActive(false);
+        return g;
+    }
+
     static void Clock()
     {
         var timer = new GameObject("Timer").AddComponent<Timer>();
         timer.timer = Label("TimerText", "");
-        timer.EndingText1 = Label("TimerEnding", "Time is up! Find the portal.").gameObject;
+        timer.EndingText1 = Hidden("TimerEnding", "Time is up! Find the portal.");
     }
 
     static void Follow(Transform target) => new GameObject("Main Camera").AddComponent<Cam>().target = target;

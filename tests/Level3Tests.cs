@@ -65,9 +65,10 @@ public class Level3Tests
     public void TextImporterWithNoTextLeavesItsLinesEmpty()
     {
         Fresh("Level3");
-        var importer = Find<TextImporter>();
+        var player = Find<MainPlayer3>();
+        var importer = player.textbox.GetComponent<TextImporter>();
         importer.Text = null;
-        Onto(Find<MainPlayer3>(), Tagged("Pic"));
+        Onto(player, Tagged("Pic"));
         Program.Play("RightShift");
         Program.Play("-");
         Assert.Null(importer.TextLines);
