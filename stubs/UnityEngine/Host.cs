@@ -51,7 +51,7 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds * Time.timeScale;
             clock += Time.deltaTime;
-            foreach (var b in Behaviours().Where(b => !b.started).ToList())
+            foreach (var b in Object.FindObjectsOfType<MonoBehaviour>().Where(b => !b.started).ToList())
                 if (b.gameObject.Live)
                 {
                     b.started = true;
@@ -79,12 +79,9 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours() =>
-            GameObject.all.Where(g => g.Live).SelectMany(g => g.components.OfType<MonoBehaviour>());
-
         static void Each(string message)
         {
-            foreach (var b in Behaviours().Where(b => b.started).ToList()) Call(b, message);
+            foreach (var b in Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.started).ToList()) Call(b, message);
         }
 
         // Each pair of objects whose colliders began or stopped touching tells both sides, each
