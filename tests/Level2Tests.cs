@@ -93,15 +93,7 @@ public class Level2Tests
     {
         ReachLevel2();
         var player = Find<MainPlayer2>();
-        var portal = Tagged("EndTextTrigger");
-        Onto(player, portal);
-        Program.Play("-");
-        Assert.False(player.Endtext.activeSelf);
-        player.transform.position = new Vector3(0, 0, 0);
-        Program.Play("- 181");
-        Onto(player, portal);
-        Program.Play("-");
-        Assert.True(player.Endtext.activeSelf);
+        PortalWaitsForTheTime(player, player.Endtext);
         Program.Play("Alpha2");
         Assert.NotNull(Find<LevelSelectCharacter>());
     }

@@ -37,16 +37,8 @@ public class Level3Tests
     {
         Fresh("Level3");
         var player = Find<MainPlayer3>();
-        var portal = Tagged("EndTextTrigger");
-        Onto(player, portal);
-        Program.Play("-");
-        Assert.False(player.Endtext.activeSelf);
-        player.transform.position = new Vector3(0, 0, 0);
-        Program.Play("- 181");
+        PortalWaitsForTheTime(player, player.Endtext);
         Assert.True(player.Gotkey);
-        Onto(player, portal);
-        Program.Play("-");
-        Assert.True(player.Endtext.activeSelf);
     }
 
     [Fact]

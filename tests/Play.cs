@@ -42,6 +42,20 @@ static class Play
         Assert.True(body.position.x < x && body.position.y < y);
     }
 
+    // At the portal the end text stays hidden while time runs, and shows once it is out.
+    public static void PortalWaitsForTheTime(Component player, GameObject endtext)
+    {
+        var portal = Tagged("EndTextTrigger");
+        Onto(player, portal);
+        Program.Play("-");
+        Assert.False(endtext.activeSelf);
+        player.transform.position = new Vector3(0, 0, 0);
+        Program.Play("- 181");
+        Onto(player, portal);
+        Program.Play("-");
+        Assert.True(endtext.activeSelf);
+    }
+
     public static void ReachLevel2()
     {
         ReachLevelSelect();
