@@ -63,9 +63,8 @@ public class EnemySpawner : MonoBehaviour
         //stops spawning enemies
         if (stoppingthespawner == true)
         {
-            // While stopped, the timer is held at 0, which sets spawningenemies back to true
-            // below; spawning then keeps going until the count check after it sets
-            // stoppingthespawner again.
+            // While stopped, the timer is held at 0 and no wave spawns, even while paused; the
+            // count check at the end lifts the stop.
             Timertospawn = 0;
             spawningenemies = false;
         }
@@ -79,7 +78,7 @@ public class EnemySpawner : MonoBehaviour
         {
             Timertospawn = 0;
         }
-        if(Timertospawn == 0)
+        if(Timertospawn == 0 && stoppingthespawner == false)
         {
             spawningenemies = true;
         }
@@ -119,6 +118,7 @@ public class EnemySpawner : MonoBehaviour
         {
             // After 90 seconds, ground monsters spawn at the spawner itself.
             Instantiate(monster, transform.position, transform.rotation);
+            spawningenemies = false;
         }
 
         // The enemy cap is 3 in the first 90 seconds and 6 after; at exactly 90 seconds neither

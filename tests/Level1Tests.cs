@@ -298,11 +298,16 @@ public class Level1Tests
         Assert.Equal(4, GameObject.FindGameObjectsWithTag("Enemy").Length);
         Program.Play("- 6");
         Assert.Equal(4, GameObject.FindGameObjectsWithTag("Enemy").Length);
+        Program.Play("P");
+        Program.Play("- 1");
+        Program.Play("P");
+        Assert.Equal(4, GameObject.FindGameObjectsWithTag("Enemy").Length);
         Program.Play("- 85");
-        var spawned = GameObject.FindGameObjectsWithTag("Enemy").Length;
-        Assert.True(spawned >= 6);
+        Assert.Equal(5, GameObject.FindGameObjectsWithTag("Enemy").Length);
         Program.Play("- 3");
-        Assert.Equal(spawned, GameObject.FindGameObjectsWithTag("Enemy").Length);
+        Assert.Equal(6, GameObject.FindGameObjectsWithTag("Enemy").Length);
+        Program.Play("- 3");
+        Assert.Equal(6, GameObject.FindGameObjectsWithTag("Enemy").Length);
     }
 
     [Fact]
