@@ -155,6 +155,16 @@ public class MainPlayer3 : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D other)
     {
+        if (other.tag == "Key")
+        {
+            inkey = false;
+        }
+
+        if (other.tag == "Pic")
+        {
+            inpic = false;
+            textbox.SetActive(false);
+        }
 
         if (other.tag == "EndTextTrigger")
         {

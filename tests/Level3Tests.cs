@@ -15,6 +15,15 @@ public class Level3Tests
         Assert.Equal(1, body.right.y, 3);
 
         Onto(player, Tagged("Key"));
+        Program.Play("-");
+        Onto(player, Tagged("Pic"));
+        Program.Play("-");
+        body.position = new Vector3(0, 0, 0);
+        Program.Play("-");
+        Program.Play("RightShift");
+        Assert.False(player.Gotkey || player.textbox.activeSelf);
+
+        Onto(player, Tagged("Key"));
         Program.Play("RightShift");
         Program.Play("-");
         Assert.True(player.Gotkey);
@@ -24,7 +33,7 @@ public class Level3Tests
         Assert.True(player.textbox.activeSelf);
         Onto(player, Tagged("EndTextTrigger"));
         Program.Play("-");
-        Assert.True(player.Endtext.activeSelf);
+        Assert.True(player.Endtext.activeSelf && !player.textbox.activeSelf);
         Program.Play("UpArrow");
         Assert.True(player.endgame.activeSelf && player.endingscripttext.activeSelf);
         Assert.False(player.Endtext.activeSelf);
