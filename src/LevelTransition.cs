@@ -28,7 +28,7 @@ public class LevelTransition : MonoBehaviour
             endlevel = true;
         }
         // playtime is read without a null check, so a scene with MainPlayer needs a Timer as well.
-        if (playerisenemy && playtime.time <= 0 && Input.GetKeyDown(KeyCode.Alpha1))
+        if (playerisenemy && playtime.time <= 0 && playerisenemy.CanEnd == true && Input.GetKeyDown(KeyCode.Alpha1))
         {
             endlevel = true;
         }

@@ -203,6 +203,8 @@ public class Level1Tests
         Program.Play("- 181");
         Assert.Equal("Time: 0", timer.timer.text);
         Assert.True(timer.EndingText1.activeSelf);
+        Program.Play("Alpha1");
+        Assert.True(player);
         Onto(player, Tagged("EndTextTrigger"));
         Program.Play("-");
         Assert.True(player.Endtext.activeSelf);

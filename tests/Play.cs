@@ -21,7 +21,7 @@ static class Play
     // Puts one object where another is, so that they touch.
     public static void Onto(Component mover, Component target) => mover.transform.position = target.transform.position;
 
-    // Level 1 with that score, its time cut short to run out, then 1 pressed.
+    // Level 1 with that score, its time cut short to run out, then 1 pressed at the portal.
     public static void ReachLevelSelect(int score = 0)
     {
         Fresh();
@@ -29,6 +29,8 @@ static class Play
         Find<ScoreUI>().score = score;
         Find<Timer>().time = 0.1f;
         Program.Play("- 0.2");
+        Onto(Find<MainPlayer>(), Tagged("EndTextTrigger"));
+        Program.Play("-");
         Program.Play("Alpha1");
     }
 
