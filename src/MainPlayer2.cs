@@ -105,7 +105,7 @@ public class MainPlayer2 : MonoBehaviour
         if (Input.GetKey(KeyCode.DownArrow))
         {
             // Down faces rotation zero, while the other arrows set Z angles of -90, 90 and 180.
-            transform.localRotation = new Quaternion(0, 0, 0, 0);
+            transform.localRotation = new Quaternion(0, 0, 0, 1);
             attacking.SetBool("Attacking", true);
             attacks = true;
 

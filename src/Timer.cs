@@ -44,7 +44,7 @@ public class Timer : MonoBehaviour {
 			// Clamped at 0 so the display never goes negative; the ending text is shown every
 			// frame from then on.
 			time = 0;
-			if(playerisenemy || playerisenemy2)
+			if((playerisenemy || playerisenemy2) && EndingText1)
 			{
 			EndingText1.SetActive(true);
 			}
