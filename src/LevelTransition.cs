@@ -8,14 +8,12 @@ public class LevelTransition : MonoBehaviour
     private MainPlayer playerisenemy;
     private MainPlayer2 playerisenemytwo;
     private MainPlayer3 playerisenemythree;
-    private Timer playtime;
     private ScoreUI scoreuiscript;
     // Start is called before the first frame update
     void Start()
     {
         scoreuiscript = FindObjectOfType<ScoreUI>();
         playerisenemy = FindObjectOfType<MainPlayer>();
-        playtime = FindObjectOfType<Timer>();
     }
 
     // Update is called once per frame
@@ -27,8 +25,7 @@ public class LevelTransition : MonoBehaviour
         if (playerisenemytwo && playerisenemytwo.CanEnd == true && Input.GetKeyDown(KeyCode.Alpha2)){
             endlevel = true;
         }
-        // playtime is read without a null check, so a scene with MainPlayer needs a Timer as well.
-        if (playerisenemy && playtime.time <= 0 && playerisenemy.CanEnd == true && Input.GetKeyDown(KeyCode.Alpha1))
+        if (playerisenemy && playerisenemy.CanEnd == true && Input.GetKeyDown(KeyCode.Alpha1))
         {
             endlevel = true;
         }
