@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class Bullets : MonoBehaviour
 {
-    private MainPlayer playerisenemy;
+    private MainPlayer player;
 
     // Start is called before the first frame update
     void Start()
     {
-        playerisenemy = FindObjectOfType<MainPlayer>();
+        player = FindObjectOfType<MainPlayer>();
     }
 
     /// <summary>
@@ -17,9 +17,9 @@ public class Bullets : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            // Each hit takes 10 from currentlife; playerisenemy must be found in Start, or this
+            // Each hit takes 10 from currentlife; player must be found in Start, or this
             // throws.
-            playerisenemy.currentlife = playerisenemy.currentlife - 10;
+            player.currentlife = player.currentlife - 10;
             Destroy(this.gameObject);
         }
         if (other.tag == "ground1")

@@ -18,14 +18,14 @@ public class Enemy : MonoBehaviour
     public float BetweenDistance;
     public Vector2 playerenemyposition;
     public Vector2 enemyposition;
-    private MainPlayer playerisenemy;
+    private MainPlayer player;
 
     // Start is called before the first frame update
     void Start()
     {
-        playerisenemy = FindObjectOfType<MainPlayer>();
+        player = FindObjectOfType<MainPlayer>();
         // Needs MainPlayer in the scene at Start, or this call throws.
-        Physics2D.IgnoreCollision(playerisenemy.GetComponent<Collider2D>(), GetComponent<Collider2D>());
+        Physics2D.IgnoreCollision(player.GetComponent<Collider2D>(), GetComponent<Collider2D>());
     }
 
     // Update is called once per frame
@@ -42,9 +42,9 @@ public class Enemy : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (playerisenemy != null)
+        if (player != null)
         {
-            playerenemyposition = playerisenemy.transform.position;
+            playerenemyposition = player.transform.position;
             enemyposition = transform.position;
 
             BetweenDistance = Vector2.Distance(playerenemyposition, enemyposition);
@@ -94,25 +94,25 @@ public class Enemy : MonoBehaviour
 
         // A player touch damages only while not invencible, and only if a facing side has been
         // set.
-        if (playerisenemy != null)
+        if (player != null)
         {
-            if (playerisenemy.invencible == false)
+            if (player.invencible == false)
             {
                 if (other.tag == "Player")
                 {
                     if (PLayeronright == true)
                     {
-                        playerisenemy.currentlife = playerisenemy.currentlife - 10;
+                        player.currentlife = player.currentlife - 10;
                         // Knockback comes from the player's own values, with x flipped when the
                         // player is on the left.
-                        playerisenemy.GetComponent<Rigidbody2D>().velocity = new Vector2(playerisenemy.Knockbackx, playerisenemy.Knockbacky);
-                        playerisenemy.GetComponent<SpriteRenderer>().color = Color.red;
+                        player.GetComponent<Rigidbody2D>().velocity = new Vector2(player.Knockbackx, player.Knockbacky);
+                        player.GetComponent<SpriteRenderer>().color = Color.red;
                     }
                     if (Playeronleft == true)
                     {
-                        playerisenemy.currentlife = playerisenemy.currentlife - 10;
-                        playerisenemy.GetComponent<Rigidbody2D>().velocity = new Vector2(playerisenemy.Knockbackx * -1, playerisenemy.Knockbacky);
-                        playerisenemy.GetComponent<SpriteRenderer>().color = Color.red;
+                        player.currentlife = player.currentlife - 10;
+                        player.GetComponent<Rigidbody2D>().velocity = new Vector2(player.Knockbackx * -1, player.Knockbacky);
+                        player.GetComponent<SpriteRenderer>().color = Color.red;
                     }
                 }
             }
@@ -160,9 +160,9 @@ public class Enemy : MonoBehaviour
     void PlayerNotInFloor()
     {
         // True when the enemy's floor flag is set and the player's matching flag is not.
-        if (((OnGround1 == true) && (playerisenemy.OnGround1 == false))
-            || ((OnGround2 == true) && (playerisenemy.OnGround2 == false))
-            || ((OnGround3 == true) && (playerisenemy.OnGround3 == false)))
+        if (((OnGround1 == true) && (player.OnGround1 == false))
+            || ((OnGround2 == true) && (player.OnGround2 == false))
+            || ((OnGround3 == true) && (player.OnGround3 == false)))
         {
             // Fixed at -8, so the retreat always heads left; leavecounter is never reset, so time
             // away adds up across separate absences.

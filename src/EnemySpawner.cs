@@ -14,7 +14,7 @@ public class EnemySpawner : MonoBehaviour
     public Transform [] enemyspawnpoint = new Transform [6];
     public Transform [] enemyspawnpointforground = new Transform[6];
 
-    MainPlayer playerisenemy;
+    MainPlayer player;
     public Transform spawnpoint1;
     public Transform spawnpoint2;
     public Transform spawnpoint1ground;
@@ -39,7 +39,7 @@ public class EnemySpawner : MonoBehaviour
     void Start()
     {
         //arrays of the flying and ground monsters' spawnpoints
-         playerisenemy = FindObjectOfType<MainPlayer>();
+         player = FindObjectOfType<MainPlayer>();
          enemyspawnpointforground[0] = spawnpoint1ground;
          enemyspawnpointforground[1] = spawnpoint2ground;
          enemyspawnpoint[0] = spawnpoint1;
@@ -93,19 +93,19 @@ public class EnemySpawner : MonoBehaviour
         {
             // It picks random points within the player's floor; position and rotation use separate
             // rolls, so they may come from different points.
-            if(playerisenemy.OnGround1 == true)
+            if(player.OnGround1 == true)
             {
                 Instantiate(flymonster, enemyspawnpoint[UnityEngine.Random.Range(0, 2)].position, enemyspawnpoint[UnityEngine.Random.Range(0, 2)].rotation);
                 Instantiate(monster, enemyspawnpointforground[UnityEngine.Random.Range(0, 2)].position, enemyspawnpointforground[UnityEngine.Random.Range(0, 2)].rotation);
                 spawningenemies = false;
             }
-            if (playerisenemy.OnGround2 == true)
+            if (player.OnGround2 == true)
             {
                 Instantiate(flymonster, enemyspawnpoint[UnityEngine.Random.Range(2, 4)].position, enemyspawnpoint[UnityEngine.Random.Range(2, 4)].rotation);
                 Instantiate(monster, enemyspawnpointforground[UnityEngine.Random.Range(2, 4)].position, enemyspawnpointforground[UnityEngine.Random.Range(2, 4)].rotation);
                 spawningenemies = false;
             }
-            if (playerisenemy.OnGround3 == true)
+            if (player.OnGround3 == true)
             {
                 Instantiate(flymonster, enemyspawnpoint[UnityEngine.Random.Range(4, 6)].position, enemyspawnpoint[UnityEngine.Random.Range(4, 6)].rotation);
                 Instantiate(monster, enemyspawnpointforground[UnityEngine.Random.Range(4, 6)].position, enemyspawnpointforground[UnityEngine.Random.Range(4, 6)].rotation);

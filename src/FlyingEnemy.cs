@@ -15,7 +15,7 @@ public class FlyingEnemy : MonoBehaviour
     public float speed;
     public float speedy;
     public float deathcounter;
-    private MainPlayer playerisenemy;
+    private MainPlayer player;
     public Vector2 playerenemyposition;
     public Vector2 enemyposition;
     public float BetweenDistances;
@@ -23,16 +23,16 @@ public class FlyingEnemy : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        playerisenemy = FindObjectOfType<MainPlayer>();
+        player = FindObjectOfType<MainPlayer>();
         // Both player colliders are excluded; either one missing makes the lookup fail.
-        Physics2D.IgnoreCollision(playerisenemy.GetComponent<CircleCollider2D>(), GetComponent<Collider2D>());
-        Physics2D.IgnoreCollision(playerisenemy.GetComponent<BoxCollider2D>(), GetComponent<Collider2D>());
+        Physics2D.IgnoreCollision(player.GetComponent<CircleCollider2D>(), GetComponent<Collider2D>());
+        Physics2D.IgnoreCollision(player.GetComponent<BoxCollider2D>(), GetComponent<Collider2D>());
     }
 
     // Update is called once per frame
     void Update()
     {
-        playerenemyposition = playerisenemy.transform.position;
+        playerenemyposition = player.transform.position;
         enemyposition = this.gameObject.transform.position;
 
         BetweenDistances = Vector2.Distance(playerenemyposition, enemyposition);
@@ -138,23 +138,23 @@ public class FlyingEnemy : MonoBehaviour
             OnGround2 = false;
         }
 
-        if (playerisenemy != null)
+        if (player != null)
         {
-            if (playerisenemy.invencible == false)
+            if (player.invencible == false)
             {
                 if (other.tag == "Player")
                 {
                     if (facingleft == true)
                     {
-                        playerisenemy.currentlife = playerisenemy.currentlife - 10;
-                        playerisenemy.GetComponent<Rigidbody2D>().velocity = new Vector2(playerisenemy.Knockbackx * -1, playerisenemy.Knockbacky);
-                        playerisenemy.GetComponent<SpriteRenderer>().color = Color.red;
+                        player.currentlife = player.currentlife - 10;
+                        player.GetComponent<Rigidbody2D>().velocity = new Vector2(player.Knockbackx * -1, player.Knockbacky);
+                        player.GetComponent<SpriteRenderer>().color = Color.red;
                     }
                     if (facingright == true)
                     {
-                        playerisenemy.currentlife = playerisenemy.currentlife - 10;
-                        playerisenemy.GetComponent<Rigidbody2D>().velocity = new Vector2(playerisenemy.Knockbackx, playerisenemy.Knockbacky);
-                        playerisenemy.GetComponent<SpriteRenderer>().color = Color.red;
+                        player.currentlife = player.currentlife - 10;
+                        player.GetComponent<Rigidbody2D>().velocity = new Vector2(player.Knockbackx, player.Knockbacky);
+                        player.GetComponent<SpriteRenderer>().color = Color.red;
                     }
                 }
             }
@@ -184,9 +184,9 @@ public class FlyingEnemy : MonoBehaviour
 
     void PlayerNotInFloor()
     {
-        if (((OnGround1 == true) && (playerisenemy.OnGround1 == false))
-            || ((OnGround2 == true) && (playerisenemy.OnGround2 == false))
-            || ((OnGround3 == true) && (playerisenemy.OnGround3 == false)))
+        if (((OnGround1 == true) && (player.OnGround1 == false))
+            || ((OnGround2 == true) && (player.OnGround2 == false))
+            || ((OnGround3 == true) && (player.OnGround3 == false)))
         {
             // Attacking keeps overwriting velocity from speed, but FixedUpdate resets speed to 3
             // or -3 whenever the player is more than 2 units away, so this retreat may not hold.

@@ -5,15 +5,15 @@ public class LevelTransition : MonoBehaviour
 {
     public bool endlevel;
     public bool ending;
-    private MainPlayer playerisenemy;
-    private MainPlayer2 playerisenemytwo;
-    private MainPlayer3 playerisenemythree;
+    private MainPlayer player;
+    private MainPlayer2 player2;
+    private MainPlayer3 player3;
     private ScoreUI scoreuiscript;
     // Start is called before the first frame update
     void Start()
     {
         scoreuiscript = FindObjectOfType<ScoreUI>();
-        playerisenemy = FindObjectOfType<MainPlayer>();
+        player = FindObjectOfType<MainPlayer>();
     }
 
     // Update is called once per frame
@@ -21,11 +21,11 @@ public class LevelTransition : MonoBehaviour
     {
         // Looked up every frame because this player type may exist only in some scenes; null skips
         // the check.
-        playerisenemytwo = FindObjectOfType<MainPlayer2>();
-        if (playerisenemytwo && playerisenemytwo.CanEnd == true && Input.GetKeyDown(KeyCode.Alpha2)){
+        player2 = FindObjectOfType<MainPlayer2>();
+        if (player2 && player2.CanEnd == true && Input.GetKeyDown(KeyCode.Alpha2)){
             endlevel = true;
         }
-        if (playerisenemy && playerisenemy.CanEnd == true && Input.GetKeyDown(KeyCode.Alpha1))
+        if (player && player.CanEnd == true && Input.GetKeyDown(KeyCode.Alpha1))
         {
             endlevel = true;
         }

@@ -7,18 +7,18 @@ public class Timer : MonoBehaviour {
 	public float time;
 	public int timeshowing;
 	public GameObject EndingText1;
-	private MainPlayer playerisenemy;
-	private MainPlayer2 playerisenemy2;
+	private MainPlayer player;
+	private MainPlayer2 player2;
 
 
 	// Use this for initialization
 	void Start () {
 		
-		playerisenemy = FindObjectOfType<MainPlayer>();
-		playerisenemy2 = FindObjectOfType<MainPlayer2>();
+		player = FindObjectOfType<MainPlayer>();
+		player2 = FindObjectOfType<MainPlayer2>();
 		time = 180f;
 		// The countdown text is shown only when a MainPlayer or MainPlayer2 exists at start.
-		if(playerisenemy || playerisenemy2)
+		if(player || player2)
 		{
 			timer.text = " ";
 		}
@@ -33,7 +33,7 @@ public class Timer : MonoBehaviour {
 	void Update () {
 
 		time -= Time.deltaTime;
-		if(playerisenemy || playerisenemy2)
+		if(player || player2)
 		{
 			// The cast truncates, so 0.9 seconds left displays as 0.
 			timer.text = "Time: "+(int)time;
@@ -44,7 +44,7 @@ public class Timer : MonoBehaviour {
 			// Clamped at 0 so the display never goes negative; the ending text is shown every
 			// frame from then on.
 			time = 0;
-			if((playerisenemy || playerisenemy2) && EndingText1)
+			if((player || player2) && EndingText1)
 			{
 			EndingText1.SetActive(true);
 			}

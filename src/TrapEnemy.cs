@@ -8,7 +8,7 @@ public class TrapEnemy : MonoBehaviour
     public float MaximumLookDistance = 30.0f;
     public float MaximumAttackDistance = 20.0f;
 
-    private MainPlayer playerisenemy;
+    private MainPlayer player;
 
     public float FollowSpeed = 4.0f;
     public float Damping = 6.0f;
@@ -27,7 +27,7 @@ public class TrapEnemy : MonoBehaviour
 
     void Start()
     {
-        playerisenemy = FindObjectOfType<MainPlayer>();
+        player = FindObjectOfType<MainPlayer>();
         bulletImpulse = 500;
     }
 
@@ -38,7 +38,7 @@ public class TrapEnemy : MonoBehaviour
         // turret.
         if (distanceBetweenTarget <= MaximumLookDistance)
         {
-            if ((floor1 == true && playerisenemy.OnGround1 == true)  || (floor2 == true && playerisenemy.OnGround2 == true) || (floor3 == true && playerisenemy.OnGround3 == true))
+            if ((floor1 == true && player.OnGround1 == true)  || (floor2 == true && player.OnGround2 == true) || (floor3 == true && player.OnGround3 == true))
             {
                 LookAtTarget();
             }
@@ -47,7 +47,7 @@ public class TrapEnemy : MonoBehaviour
 
         if (distanceBetweenTarget <= MaximumAttackDistance)
         {
-            if ((floor1 == true && playerisenemy.OnGround1 == true) || (floor2 == true && playerisenemy.OnGround2 == true) || (floor3 == true && playerisenemy.OnGround3 == true))
+            if ((floor1 == true && player.OnGround1 == true) || (floor2 == true && player.OnGround2 == true) || (floor3 == true && player.OnGround3 == true))
             {
                 Attack();
             }
