@@ -53,7 +53,7 @@ public class MainPlayer2 : MonoBehaviour
         {
             knockbackboolflagplayer = false;
             GetComponent<SpriteRenderer>().color = Color.white;
-            GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+            GetComponent<Rigidbody2D>().velocity = Vector2.zero;
             knockbacktimerforplayer = 0;
         }
 
@@ -105,7 +105,7 @@ public class MainPlayer2 : MonoBehaviour
         if (Input.GetKey(KeyCode.DownArrow))
         {
             // Down faces rotation zero, while the other arrows set Z angles of -90, 90 and 180.
-            transform.localRotation = new Quaternion(0, 0, 0, 1);
+            transform.localRotation = Quaternion.identity;
             attacking.SetBool("Attacking", true);
             attacks = true;
 

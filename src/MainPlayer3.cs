@@ -51,7 +51,7 @@ public class MainPlayer3 : MonoBehaviour
         {
             knockbackboolflagplayer = false;
             GetComponent<SpriteRenderer>().color = Color.white;
-            GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+            GetComponent<Rigidbody2D>().velocity = Vector2.zero;
             knockbacktimerforplayer = 0;
         }
 

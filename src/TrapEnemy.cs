@@ -62,11 +62,10 @@ public class TrapEnemy : MonoBehaviour
     {
         float angle;
         var charPosition = Target.transform.position;
-        // The aim angle is in radians from Atan2 and is converted to degrees for the Z rotation (1
-        // rad is about 57.3 degrees).
+        // The aim angle is in radians from Atan2 and is converted to degrees for the Z rotation.
         angle = Mathf.Atan2((charPosition.y - transform.position.y), Target.transform.position.x- transform.position.x);
         {
-            transform.rotation = Quaternion.Euler(0, 0, 57.295776f * angle);
+            transform.rotation = Quaternion.Euler(0, 0, Mathf.Rad2Deg * angle);
         }
 
     }

@@ -111,7 +111,7 @@ namespace UnityEngine
     {
         public Transform parent;
         public Vector3 localPosition;
-        public Quaternion localRotation = new Quaternion(0, 0, 0, 1);
+        public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Vector3 position
