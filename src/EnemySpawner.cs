@@ -82,8 +82,7 @@ public class EnemySpawner : MonoBehaviour
         {
             spawningenemies = true;
         }
-        GameObject[] numberofenemies1 = GameObject.FindGameObjectsWithTag("Enemy");
-        numberofenemies = numberofenemies1.Length;
+        numberofenemies = GameObject.FindGameObjectsWithTag("Enemy").Length;
         //if some monsters die the spawner will start spawning more and more till meeting the requirement
         Timeroflevel += Time.deltaTime;
         //spawns random monsters and flying monsters 

@@ -66,11 +66,7 @@ public class EnemySpawnerCity : MonoBehaviour {
             spawningenemies = true;
         }
 
-		GameObject[] enemies;
-        
-		enemies = GameObject.FindGameObjectsWithTag ("Enemy");
-
-        numberofenemies = enemies.Length;
+        numberofenemies = GameObject.FindGameObjectsWithTag ("Enemy").Length;
 
         Timeroflevel = Timeroflevel + Time.deltaTime;
 

@@ -79,12 +79,8 @@ public class FoodSpawner : MonoBehaviour {
             Timertospawn = 0;
         }
 
-        GameObject[] foodspawned;
-
         // Counts every object tagged Food in the scene, not only those spawned here.
-        foodspawned = GameObject.FindGameObjectsWithTag("Food");
-
-        numberoffood = foodspawned.Length;
+        numberoffood = GameObject.FindGameObjectsWithTag("Food").Length;
 
         Timeroflevel = Timeroflevel + Time.deltaTime;
 

@@ -9,7 +9,7 @@ public class TextImporter : MonoBehaviour {
         if (Text != null)
         {
             // Splits on newline only, so lines from CRLF files keep a trailing carriage return.
-            TextLines = (Text.text.Split('\n'));
+            TextLines = Text.text.Split('\n');
         }
     }
 

@@ -60,13 +60,9 @@ public class TrapEnemy : MonoBehaviour
 
     void LookAtTarget()
     {
-        float angle;
-        var charPosition = Target.transform.position;
         // The aim angle is in radians from Atan2 and is converted to degrees for the Z rotation.
-        angle = Mathf.Atan2((charPosition.y - transform.position.y), Target.transform.position.x- transform.position.x);
-        {
-            transform.rotation = Quaternion.Euler(0, 0, Mathf.Rad2Deg * angle);
-        }
+        float angle = Mathf.Atan2(Target.position.y - transform.position.y, Target.position.x - transform.position.x);
+        transform.rotation = Quaternion.Euler(0, 0, Mathf.Rad2Deg * angle);
 
     }
 
