@@ -63,7 +63,7 @@ namespace UnityEngine
             a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
             a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
 
-        // Turns v by the rotation; the all-zero quaternion leaves it as it is.
+        // Turns v by the rotation.
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
             var axis = new Vector3(q.x, q.y, q.z);
